@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// SIZE_SMALL is 0, so an unassigned field reads as small.
+/// </summary>
+public enum AN_PlusBtnSize {
+	SIZE_SMALL = 0,
+	SIZE_MEDIUM = 1,
+	SIZE_TALL = 2,
+	SIZE_STANDARD = 3
+}

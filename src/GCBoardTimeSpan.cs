@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Declared in reverse, TODAY is 0 and ALL_TIME is 2.
+/// </summary>
+public enum GCBoardTimeSpan  {
+	ALL_TIME = 2,
+	WEEK =1,
+	TODAY = 0
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Values rise in connection order, so ordering comparisons follow progress.
+/// </summary>
+public enum GPConnectionState 
+{
+	STATE_UNCONFIGURED = 0, 
+	STATE_DISCONNECTED = 1, 
+	STATE_CONNECTING  = 2, 
+	STATE_CONNECTED = 3
+	
+}

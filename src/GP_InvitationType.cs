@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// REAL_TIME is 0 and is the default value.
+/// </summary>
+public enum GP_InvitationType  {
+	INVITATION_TYPE_REAL_TIME = 0,
+	INVITATION_TYPE_TURN_BASED = 1
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Same numbers as GP_RTM_PackageType, with Reliable at 0.
+/// </summary>
+public enum GP_RTM_MessageType {	
+	Reliable   = 0,
+	Unreliable = 1
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class IAP_MoneyPack : InAppPurchase
+{
+	public int VirtualCurrencyAmount;
+	
+	public override void UseThisItem()
+	{
+		UserWallet.AddMoneyToBalance(VirtualCurrencyAmount);
+	}
+}

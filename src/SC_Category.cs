@@ -1,0 +1,65 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class SC_Category : MonoBehaviour {
+	
+	private string id;
+	public SC_Selector ActiveSelector;
+
+	public List<SC_Selector> Selectors = new List<SC_Selector>();
+	
+	void Awake()
+	{
+		id = this.name;
+	}
+	
+	void Start()
+	{
+		Debug.Log("Getting Selectors");
+		Selectors.AddRange(GetComponentsInChildren<SC_Selector>());
+		
+		foreach(SC_Selector s in Selectors){
+			s.SetParentCategory(this);
+			s.SetUniqueId(id+s.SelectorId);
+		}
+		ApplyCustomizationFromPlayerPrefs();
+	}
+	
+	public void SetActiveSelector(SC_Selector s)
+	{
+		ActiveSelector = s;
+		ApplyCustomization();
+		SaveCustomizationToPlayerPrefs();
+	}
+	
+	/// <summary>
+	/// This function is here to be overriden
+	/// </summary>
+	public virtual void ApplyCustomization()
+	{
+		Debug.LogError("Make sur the SC_Category_XXX Class has a ApplyCustomization() function.");
+	}
+	
+	public void SaveCustomizationToPlayerPrefs()
+	{
+		if (ActiveSelector != null){
+			PlayerPrefs.SetString(id, ActiveSelector.UniqueId);
+		} else {
+			Debug.LogError("[SC_Category] Can't save customization because none is selected.");
+		}
+	}
+	
+	public void ApplyCustomizationFromPlayerPrefs()
+	{
+		string selectedId = PlayerPrefs.GetString(id, "NOTSET");
+		if(selectedId.Equals("NOTSET")){
+			Debug.LogWarning("[SC_Category] No preference set for this category.");
+			return;
+		}
+		foreach ( SC_Selector s in Selectors){
+			if(s.UniqueId.Equals(selectedId)){
+				SetActiveSelector(s);
+			}
+		}
+	}
+}

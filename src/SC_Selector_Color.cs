@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class SC_Selector_Color : SC_Selector {
+	
+	public Color ItemColor;
+
+}

@@ -4,8 +4,8 @@ public class DEBUGInterface : MonoBehaviour {
     
     public void Add50ToUserBalance()
     {
-        // Goes through AddMoneyToBalance, so the absolute total also grows by 50000.
-        UserWallet.AddMoneyToBalance(50000);
+        // Goes through AddMoneyToBalance, so the absolute total also grows by 50.
+        UserWallet.AddMoneyToBalance(50);
     }
 
     public void ResetBalance()

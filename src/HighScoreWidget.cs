@@ -17,15 +17,13 @@ public class HighScoreWidget : MonoBehaviour {
 	void Start () {
 				
 		InvokeRepeating("UpdateScore", 0, 0.5f);
-		
-		// Read only once, so later saves to Highscore never reach this label.
-		HighScore = PlayerPrefs.GetInt("Highscore", 0); 
 
 		
 
 	}
 	
 	public void UpdateScore () {
+		HighScore = PlayerPrefs.GetInt("Highscore", 0); 
 		m_Text.text = HighScore.ToString();
 	    
 	}

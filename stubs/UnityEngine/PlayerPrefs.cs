@@ -44,11 +44,6 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value) { Prefs[key] = value; }
 		public static void SetString(string key, string value) { Prefs[key] = value; }
 
-		public static void DeleteAll()
-		{
-			Prefs.Clear();
-		}
-
 		public static void Save()
 		{
 			File.WriteAllLines(FilePath, Prefs.Select(p => (p.Value is int ? "i" : p.Value is float ? "f" : "s") + "\t" + p.Key + "\t" + Convert.ToString(p.Value, CultureInfo.InvariantCulture)));

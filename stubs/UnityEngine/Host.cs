@@ -42,7 +42,7 @@ namespace UnityEngine
 				action();
 			}
 			StartPending();
-			foreach (MonoBehaviour behaviour in Active<MonoBehaviour>())
+			foreach (MonoBehaviour behaviour in Object.FindObjectsOfType<MonoBehaviour>())
 			{
 				if (behaviour.enabled && behaviour.started) Call(behaviour, "Update");
 			}
@@ -58,7 +58,7 @@ namespace UnityEngine
 					}
 				}
 			}
-			foreach (Rigidbody2D body in Active<Rigidbody2D>())
+			foreach (Rigidbody2D body in Object.FindObjectsOfType<Rigidbody2D>())
 			{
 				body.transform.position += (Vector3)(body.velocity * FrameTime);
 			}
@@ -89,7 +89,10 @@ namespace UnityEngine
 
 		public static void Focus(bool focus)
 		{
-			Send("OnApplicationFocus", focus);
+			foreach (GameObject go in Objects.Where(o => o.activeInHierarchy).ToArray())
+			{
+				go.SendMessage("OnApplicationFocus", focus);
+			}
 		}
 
 		/// <summary>
@@ -130,19 +133,6 @@ namespace UnityEngine
 			PlayerPrefs.Reload();
 		}
 
-		static void Send(string message, params object[] args)
-		{
-			foreach (GameObject go in Objects.Where(o => o.activeInHierarchy).ToArray())
-			{
-				go.SendMessage(message, args);
-			}
-		}
-
-		static T[] Active<T>()
-		{
-			return Objects.Where(go => go.activeInHierarchy).SelectMany(go => go.Components.OfType<T>()).ToArray();
-		}
-
 		internal static void Wake(GameObject root)
 		{
 			foreach (MonoBehaviour behaviour in root.GetComponentsInChildren<MonoBehaviour>())
@@ -155,7 +145,7 @@ namespace UnityEngine
 
 		static void StartPending()
 		{
-			foreach (MonoBehaviour behaviour in Active<MonoBehaviour>())
+			foreach (MonoBehaviour behaviour in Object.FindObjectsOfType<MonoBehaviour>())
 			{
 				if (behaviour.started || !behaviour.enabled) continue;
 				behaviour.started = true;

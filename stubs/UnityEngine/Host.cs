@@ -133,8 +133,12 @@ namespace UnityEngine
 			PlayerPrefs.Reload();
 		}
 
+		/// <summary>
+		/// Once the scene is loaded, wakes the behaviours not yet awake of an active object and its active children.
+		/// </summary>
 		internal static void Wake(GameObject root)
 		{
+			if (!loaded) return;
 			foreach (MonoBehaviour behaviour in root.GetComponentsInChildren<MonoBehaviour>())
 			{
 				if (behaviour.awoken) continue;

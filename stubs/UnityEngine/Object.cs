@@ -96,10 +96,7 @@ namespace UnityEngine
 			T component = new T();
 			component.gameObject = this;
 			Components.Add(component);
-			if (Host.loaded && activeInHierarchy)
-			{
-				Host.Wake(this);
-			}
+			Host.Wake(this);
 			return component;
 		}
 
@@ -120,10 +117,7 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			activeSelf = value;
-			if (value && Host.loaded && activeInHierarchy)
-			{
-				Host.Wake(this);
-			}
+			if (value) Host.Wake(this);
 		}
 
 		public static GameObject Find(string name)

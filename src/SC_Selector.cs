@@ -72,6 +72,11 @@ public class SC_Selector : ShopItem {
 		RegisteredUniqueIds.Add(s);
 	}
 	
+	void OnDestroy()
+	{
+		RegisteredUniqueIds.Remove(m_UniqueId);
+	}
+	
 	public override void UseThisItem()
 	{
 		ParentCategory.SetActiveSelector(this);

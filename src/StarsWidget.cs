@@ -43,7 +43,7 @@ public class StarsWidget : MonoBehaviour
 				Debug.LogError("[StarsWidget] Can't find CurrentLevel in GameManager");
 			}
 			score = UserProgression.GetScoreForLevel(PackId, LevelId);
-			starCount = GameManager.Instance.CurrentLevel.GetStarsForScore(score);
+			starCount = GameManager.Instance.CurrentLevel != null ? GameManager.Instance.CurrentLevel.GetStarsForScore(score) : 0;
 		} else {
 			score = UserProgression.GetScoreForLevel(PackId, LevelId);
 			starCount = Level.GetLevelById(PackId, LevelId).GetStarsForScore(score);

@@ -12,9 +12,11 @@ public class TakeScreenShot : MonoBehaviour {
 		RenderTexture.active = rt;
 		Texture2D tex = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);
 		tex.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
+		tex.Apply();
 		
 		RenderTexture.active = null;
 		Camera.main.targetTexture = null;
+		Destroy(rt);
 		return tex;
 	}
 }

@@ -32,7 +32,7 @@ public class UIController : MonoBehaviour {
 	
 	public void ShowPackSelector()
 	{
-		if(MainPanel != null && LevelSelectPanel != null){
+		if(MainPanel != null && LevelSelectPanel != null && PackSelectPanel != null){
 			MainPanel.SetActive(false);
 			LevelSelectPanel.SetActive(false);
 			PackSelectPanel.SetActive(true);
@@ -46,7 +46,9 @@ public class UIController : MonoBehaviour {
 			MainPanel.SetActive(false);
 			LevelSelectPanel.SetActive(true);
 			LevelSelector.Instance.FillSelectorWithPack(PackId, LevelCount);
-			PackSelectPanel.SetActive(false);
+			if(PackSelectPanel != null){
+				PackSelectPanel.SetActive(false);
+			}
 			SoundManager.Instance.Play(ButtonSound);
 		}
 	}

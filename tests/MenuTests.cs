@@ -117,8 +117,11 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void AScreenShotIsATextureOfTheScreensSize()
 	{
+		int allocated = RenderTexture.allocated;
 		Texture2D shot = TakeScreenShot.ScreenShot();
 		Assert.Equal((Screen.width, Screen.height), (shot.width, shot.height));
+		Assert.True(shot.applied);
+		Assert.Equal(allocated, RenderTexture.allocated);
 		Assert.Null(Camera.main.targetTexture);
 	}
 }

@@ -121,10 +121,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Empties the scene; prefs not saved are lost, as when the game is killed.
+		/// Empties the scene (each awake behaviour gets OnDestroy); prefs not saved are lost, as when the game is killed.
 		/// </summary>
 		public static void Clear()
 		{
+			foreach (MonoBehaviour behaviour in Objects.SelectMany(go => go.Components.OfType<MonoBehaviour>()).Where(b => b.awoken).ToArray())
+			{
+				Call(behaviour, "OnDestroy");
+			}
 			Objects.Clear();
 			later.Clear();
 			loaded = false;

@@ -20,6 +20,12 @@ namespace UnityEngine
 			return Host.Objects.Where(go => go.activeInHierarchy).SelectMany(go => go.Components.OfType<T>()).ToArray();
 		}
 
+		// Only a render texture holds anything to free here (RenderTexture.allocated).
+		public static void Destroy(Object obj)
+		{
+			if (obj is RenderTexture) RenderTexture.allocated--;
+		}
+
 		// Everything is kept until Host.Clear; there is no other scene to load.
 		public static void DontDestroyOnLoad(Object target)
 		{

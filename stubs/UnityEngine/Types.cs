@@ -105,16 +105,22 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
+		// The stand-in's own record: whether the pixels last read have been uploaded by Apply.
+		public bool applied;
+
 		public Texture2D(int width, int height, TextureFormat format, bool mipChain) { this.width = width; this.height = height; }
 
-		// Nothing is rendered, so the texture stays blank.
-		public void ReadPixels(Rect source, int destX, int destY) { }
+		// Nothing is rendered, so the texture stays blank; only Apply shows what was read.
+		public void ReadPixels(Rect source, int destX, int destY) { applied = false; }
+		public void Apply() { applied = true; }
 	}
 
 	public class RenderTexture : Texture
 	{
 		public static RenderTexture active;
-		public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
+		// The stand-in's own record of the render textures allocated and not yet destroyed.
+		public static int allocated;
+		public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; allocated++; }
 	}
 
 	public class Material : Object

@@ -46,7 +46,7 @@ namespace UnityEngine
 			{
 				if (behaviour.enabled && behaviour.started) Call(behaviour, "Update");
 			}
-			foreach (MonoBehaviour behaviour in Objects.SelectMany(go => go.Components.OfType<MonoBehaviour>()).Where(b => b.awoken).ToArray())
+			foreach (MonoBehaviour behaviour in AwakeBehaviours())
 			{
 				foreach (MonoBehaviour.Invocation invocation in behaviour.invocations.ToArray())
 				{
@@ -125,7 +125,7 @@ namespace UnityEngine
 		/// </summary>
 		public static void Clear()
 		{
-			foreach (MonoBehaviour behaviour in Objects.SelectMany(go => go.Components.OfType<MonoBehaviour>()).Where(b => b.awoken).ToArray())
+			foreach (MonoBehaviour behaviour in AwakeBehaviours())
 			{
 				Call(behaviour, "OnDestroy");
 			}
@@ -149,6 +149,14 @@ namespace UnityEngine
 				behaviour.awoken = true;
 				Call(behaviour, "Awake");
 			}
+		}
+
+		/// <summary>
+		/// Every behaviour that has woken, on active and inactive objects.
+		/// </summary>
+		static MonoBehaviour[] AwakeBehaviours()
+		{
+			return Objects.SelectMany(go => go.Components.OfType<MonoBehaviour>()).Where(b => b.awoken).ToArray();
 		}
 
 		static void StartPending()

@@ -4,12 +4,12 @@ using UnityEngine.UI;
 public class ScoreWidget : MonoBehaviour
 {
 	
-	private Text BalanceText;
+	private Text ScoreText;
 	
 	void Start()
 	{
-		BalanceText = GetComponent<Text>();
-		if(BalanceText == null){
+		ScoreText = GetComponent<Text>();
+		if(ScoreText == null){
 			Debug.LogError("[ScoreWidget] Can't find Text component on this gameobject");
 		}
 		InvokeRepeating("UpdateScoreWidget", 0, .1f);
@@ -17,6 +17,6 @@ public class ScoreWidget : MonoBehaviour
 	
 	private void UpdateScoreWidget()
 	{
-		BalanceText.text = GameManager.Instance.CurrentScore.ToString();
+		ScoreText.text = GameManager.Instance.CurrentScore.ToString();
 	}
 }

@@ -43,14 +43,14 @@ public class SocialFeaturesManager : MonoBehaviour {
 		string messageTitle = GameConstants.Instance.GameName;
 		
 		int day = 60 * 60 * 24;
-		int dayTwo = day * 7;
-		int dayThree = day * 30;
+		int week = day * 7;
+		int month = day * 30;
 
 		AndroidNotificationManager.instance.ScheduleLocalNotification(messageTitle, message1, day);
 		
-		AndroidNotificationManager.instance.ScheduleLocalNotification(messageTitle, message2, dayTwo);
+		AndroidNotificationManager.instance.ScheduleLocalNotification(messageTitle, message2, week);
 		
-		AndroidNotificationManager.instance.ScheduleLocalNotification(messageTitle, message3, dayThree);
+		AndroidNotificationManager.instance.ScheduleLocalNotification(messageTitle, message3, month);
 		
 		
 	}

@@ -110,8 +110,7 @@ public class ShopManager : MonoBehaviour {
 	
 	public void BuyItem(ShopItem item)
 	{
-		int itemBalance = UserWallet.CurrentBalance;
-		if(item.ItemPrice > itemBalance)
+		if(item.ItemPrice > UserWallet.CurrentBalance)
 		{
 			Debug.LogWarning("[ShopManager] User doesn't have enough money to buy this.");
 		}
@@ -136,9 +135,7 @@ public class ShopManager : MonoBehaviour {
 	
 	public void BuyIAPItem(InAppPurchase item)
 	{
-		string ItemSearchedId = item.ItemId.Trim().ToLower();
-		
-		AndroidInAppPurchaseManager.instance.purchase(ItemSearchedId);
+		AndroidInAppPurchaseManager.instance.purchase(item.ItemId.Trim().ToLower());
 	}
 	
 	public float GetPurchasesCompletionPercentage(){
@@ -156,6 +153,6 @@ public class ShopManager : MonoBehaviour {
 				ownedItemsCounter++;
 			}
 		}
-		return (((float)ownedItemsCounter/(float)totalPurchasableItemsCount)*100f);
+		return (((float)ownedItemsCounter/totalPurchasableItemsCount)*100f);
 	}
 }

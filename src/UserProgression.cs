@@ -9,8 +9,7 @@ public class UserProgression : MonoBehaviour {
 	const string ScorePrefix = "score_";
 	
 	private static string GetKeyFromPackId(int id){
-		string key = "pack"+id;
-		return key;
+		return "pack"+id;
 	}
 	
 	private static string GetKeyFromLevelId(int packId, int levelId){
@@ -123,9 +122,7 @@ public class UserProgression : MonoBehaviour {
 	/// </param>
 	public static float GetScoreForLevel(int packId, int levelId)
 	{
-		float score = 0f;
 		string key = ScorePrefix+GetKeyFromLevelId(packId, levelId);
-		score = PlayerPrefs.GetFloat(key, 0);
-		return score;
+		return PlayerPrefs.GetFloat(key, 0);
 	}
 }

@@ -21,8 +21,7 @@ public class UserWallet : MonoBehaviour {
     {
         get
         {
-            int _balance = PlayerPrefs.GetInt("absoluteBalance");
-            return _balance;
+            return PlayerPrefs.GetInt("absoluteBalance");
         }
     }
 

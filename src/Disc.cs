@@ -100,7 +100,6 @@ public class Disc : MonoBehaviour
         speedX = 0;
         // Stops both DecreaseSpeed and Scoring.
         CancelInvoke();
-        CancelInvoke();
         GameManager.Instance.GameOver();
         this.windSound.pitch = 0.1f;
 

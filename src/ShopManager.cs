@@ -49,11 +49,6 @@ public class ShopManager : MonoBehaviour {
 		
 		if(result.isSuccess) {
 			AndroidInAppPurchaseManager.instance.retrieveProducDetails();
-			
-			
-			AndroidInAppPurchaseManager.ActionBillingSetupFinished -= OnBillingConnected;
-			
-			
 		} else {
 			Debug.Log ("Connection Responce: " + result.response.ToString() + " " + result.message);
 		}

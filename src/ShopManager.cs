@@ -49,6 +49,11 @@ public class ShopManager : MonoBehaviour {
 		
 		if(result.isSuccess) {
 			AndroidInAppPurchaseManager.instance.retrieveProducDetails();
+			
+			
+			AndroidInAppPurchaseManager.ActionBillingSetupFinished -= OnBillingConnected;
+			
+			
 		} else {
 			Debug.Log ("Connection Responce: " + result.response.ToString() + " " + result.message);
 		}
@@ -105,7 +110,8 @@ public class ShopManager : MonoBehaviour {
 	
 	public void BuyItem(ShopItem item)
 	{
-		if(item.ItemPrice > UserWallet.CurrentBalance)
+		int itemBalance = UserWallet.CurrentBalance;
+		if(item.ItemPrice > itemBalance)
 		{
 			Debug.LogWarning("[ShopManager] User doesn't have enough money to buy this.");
 		}
@@ -130,7 +136,9 @@ public class ShopManager : MonoBehaviour {
 	
 	public void BuyIAPItem(InAppPurchase item)
 	{
-		AndroidInAppPurchaseManager.instance.purchase(item.ItemId.Trim().ToLower());
+		string ItemSearchedId = item.ItemId.Trim().ToLower();
+		
+		AndroidInAppPurchaseManager.instance.purchase(ItemSearchedId);
 	}
 	
 	public float GetPurchasesCompletionPercentage(){
